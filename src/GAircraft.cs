@@ -713,16 +713,13 @@ public partial class GAircraft : MonoBehaviour
 		// kg is set on every move event, and no handler shown here clears it, including
 		// On_JoystickMoveEnd.
 		kg = true;
-		// Sets kz whenever joystickAxis.y is below 0.5 and ks whenever it is above -0.5, so any y
-		// strictly between -0.5 and 0.5 sets both flags at once. Only a deflection past ±0.5
-		// clears one of them. For example, y = 0.2 gives kz = true and ks = true, and y = 0.7
-		// gives kz = false and ks = true.
-		if(move.joystickAxis.y < 0.5) { kz = true; } else { kz = false; }
-		if(move.joystickAxis.y > -0.5) { ks = true; } else { ks = false; }
-		// Same threshold rule on the x axis for kd and kq. A centred or lightly deflected stick
-		// sets both, and x = -0.8 leaves only kd set.
-		if(move.joystickAxis.x < 0.5) { kd = true; } else { kd = false; }
-		if(move.joystickAxis.x > -0.5) { kq = true; } else { kq = false; }
+		// Sets kz when joystickAxis.y is above 0.5 (up) and ks when it is below -0.5 (down), so a
+		// centred or lightly deflected stick sets neither.
+		if(move.joystickAxis.y > 0.5) { kz = true; } else { kz = false; }
+		if(move.joystickAxis.y < -0.5) { ks = true; } else { ks = false; }
+		// Same threshold rule on the x axis: kd past 0.5 (right), kq past -0.5 (left).
+		if(move.joystickAxis.x > 0.5) { kd = true; } else { kd = false; }
+		if(move.joystickAxis.x < -0.5) { kq = true; } else { kq = false; }
 	}
 
 	void On_JoystickMoveStart(MovingJoystick move)

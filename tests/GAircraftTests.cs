@@ -76,8 +76,9 @@ public class GAircraftTests
 	}
 
 	[Theory]
-	[InlineData(0.7f, -0.8f, true, false, false, true)]
-	[InlineData(-0.8f, 0.7f, false, true, true, false)]
+	[InlineData(0.7f, -0.8f, false, true, true, false)]
+	[InlineData(-0.8f, 0.7f, true, false, false, true)]
+	[InlineData(0.2f, -0.2f, false, false, false, false)]
 	public void Joystick_MoveSetsDirectionFlags_MoveEndClearsThem(float x, float y, bool kz, bool ks, bool kd, bool kq)
 	{
 		GAircraft aircraft = Enabled();
